@@ -52,6 +52,7 @@ namespace Surfium
         public MyDragCursor()
         {
             InitializeComponent();
+            AddHandlers();
         }
         /// <summary>
         /// InitializeComponent must run first because Label, inner_image and the sphere sizing all
@@ -65,6 +66,7 @@ namespace Surfium
             this.link = link;
             directContact = dc;
             inner_image.Source = isr;
+            AddHandlers();
             
             // Must follow the directContact assignment, otherwise the sphere is sized for the
             // default false value.
@@ -107,8 +109,8 @@ namespace Surfium
             remove { RemoveHandler(DroppableNewLeaveEvent, value); }
         }
         /// <summary>
-        /// Raise methods only announce the transition; they do not change which overlay border is
-        /// visible.
+        /// Raise methods only announce the transition; the cursor's own handlers below show or hide
+        /// the matching overlay border.
         /// </summary>
         public void RaiseDroppableNewLeaveEvent()
         {
@@ -166,6 +168,49 @@ namespace Surfium
         {
             RoutedEventArgs newEventArgs = new RoutedEventArgs(DroppableOtherEnterEvent);
             RaiseEvent(newEventArgs);
+        }
+
+        /// <summary>
+        /// Each Enter shows the cue of its drop target kind, each Leave hides it.
+        /// </summary>
+        private void AddHandlers()
+        {
+            this.DroppableNewEnter += new RoutedEventHandler(MyDragCursor_DroppableNewEnter);
+            this.DroppableNewLeave += new RoutedEventHandler(MyDragCursor_DroppableNewLeave);
+            this.DroppableThisEnter += new RoutedEventHandler(MyDragCursor_DroppableThisEnter);
+            this.DroppableThisLeave += new RoutedEventHandler(MyDragCursor_DroppableThisLeave);
+            this.DroppableOtherEnter += new RoutedEventHandler(MyDragCursor_DroppableOtherEnter);
+            this.DroppableOtherLeave += new RoutedEventHandler(MyDragCursor_DroppableOtherLeave);
+        }
+
+        void MyDragCursor_DroppableNewEnter(object sender, RoutedEventArgs e)
+        {
+            link_new.Visibility = Visibility.Visible;
+        }
+
+        void MyDragCursor_DroppableNewLeave(object sender, RoutedEventArgs e)
+        {
+            link_new.Visibility = Visibility.Hidden;
+        }
+
+        void MyDragCursor_DroppableThisEnter(object sender, RoutedEventArgs e)
+        {
+            link_this.Visibility = Visibility.Visible;
+        }
+
+        void MyDragCursor_DroppableThisLeave(object sender, RoutedEventArgs e)
+        {
+            link_this.Visibility = Visibility.Hidden;
+        }
+
+        void MyDragCursor_DroppableOtherEnter(object sender, RoutedEventArgs e)
+        {
+            link_other.Visibility = Visibility.Visible;
+        }
+
+        void MyDragCursor_DroppableOtherLeave(object sender, RoutedEventArgs e)
+        {
+            link_other.Visibility = Visibility.Hidden;
         }
 
         /// <summary>

@@ -240,7 +240,6 @@ namespace Surfium
                         
                         bmp.BeginInit();
                         bmp.StreamSource = new System.IO.MemoryStream(memStream.ToArray());
-                        bmp.StreamSource = memStream;
                         bmp.EndInit();
 
                         inner_image.Source = bmp;
@@ -256,7 +255,6 @@ namespace Surfium
 
                     bmp.BeginInit();
                     bmp.StreamSource = new System.IO.MemoryStream(memStream.ToArray());
-                    bmp.StreamSource = memStream;
                     bmp.EndInit();
 
                     inner_image.Source = bmp;

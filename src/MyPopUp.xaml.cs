@@ -65,10 +65,8 @@ namespace Surfium
 
         public void set(int componentId, FormType type, String label)
         {
-            // Assigning Text raises TextChanged before componentId is updated, so listeners still
-            // read the previous ComponentId.
-            inputText.Text = label;
             this.componentId = componentId;
+            inputText.Text = label;
         }
 
         private void inputText_TextChanged(object sender, TextChangedEventArgs e)
