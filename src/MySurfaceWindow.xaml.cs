@@ -85,7 +85,7 @@ namespace Surfium
         {
         }
 
-        private void scatterViewItem_DragEnter(object sender, SurfaceDragDropEventArgs e)
+        private void Grid_DragEnter(object sender, SurfaceDragDropEventArgs e)
         {
             // Every drag over the grid must carry a MyDragCursor. Any other cursor visual leaves
             // cur null here.
@@ -93,7 +93,7 @@ namespace Surfium
             cur.RaiseDroppableNewEnterEvent();
         }
 
-        private void scatterViewItem_DragLeave(object sender, SurfaceDragDropEventArgs e)
+        private void Grid_DragLeave(object sender, SurfaceDragDropEventArgs e)
         {
             MyDragCursor cur = e.Cursor.Visual as MyDragCursor;
             cur.RaiseDroppableNewLeaveEvent();
