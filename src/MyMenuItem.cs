@@ -229,7 +229,7 @@ namespace Surfium
 
                         inner_image.Source = bmp;
                     }
-                    catch (UriFormatException u)
+                    catch (UriFormatException)
                     {
                         bmp = new BitmapImage();
                         System.IO.MemoryStream memStream = new System.IO.MemoryStream();
@@ -345,15 +345,15 @@ namespace Surfium
             {
                 try
                 {
-                    Uri src = new Uri(link);
+                    new Uri(link);
                 }
-                catch (UriFormatException u)
+                catch (UriFormatException)
                 {
                     Uri webPage = new Uri(window.Source);
                     link = new Uri(webPage, link).AbsoluteUri;
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 this.Background = this.Resources["OsmoBrush"] as RadialGradientBrush;
                 return;
