@@ -18,7 +18,7 @@ var surfium = (function ()
         }
         if (tag === 'button')
         {
-            return 3;
+            return inputTypes.button;
         }
         return inputTypes.hasOwnProperty(el.type) ? inputTypes[el.type] : null;
     }
